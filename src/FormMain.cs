@@ -1055,15 +1055,15 @@ namespace MimamoriSenseSettingApp
 
                 int TimeoutCounter = 0;
 
-                // The limit counts 1000 passes of Sleep(1), so the wait is at least about one
-                // second, and each Sleep can last longer than 1 ms. SerialRead sets the flag only
-                // after the last line, with a 50 ms pause per line, so a reply of n lines uses at
-                // least about n × 50 ms of this budget: 4 seconds for 80 lines.
+                // The limit counts 1000 passes of Sleep(10), so the wait is at least about ten
+                // seconds. SerialRead sets the flag only after the last line, with a 50 ms pause
+                // per line, so a reply of n lines uses about n × 50 ms of this budget: about
+                // 4 seconds for the 81 lines of a full :IDR reply.
                 while (TimeoutCounter < 1000)   //規定回数でタイムアウトする
                 {
                     //カウントとタイマーをセット
                     TimeoutCounter = TimeoutCounter + 1;
-                    Thread.Sleep(1);
+                    Thread.Sleep(10);
 
                     //rcvFlgが指定値になったらOKとみなす
                     if (rcvFlg == true)
