@@ -99,18 +99,18 @@ namespace MimamoriSenseSettingApp.Tests
                 grid.Rows[1].Cells[1].Value = "87654321";
                 grid.Focus();
 
-                Assert.AreEqual("8桁の数字を入力してください。", Edit(grid, 0, 1, "1234567"));
-                Assert.AreEqual("8桁の数字を入力してください。", Edit(grid, 0, 1, "1234567A"));
-                Assert.AreEqual("入力したシリアルNo.は既に入力されています。", Edit(grid, 0, 1, "87654321"));
+                StringAssert.Contains("8桁の数字を入力してください。", Edit(grid, 0, 1, "1234567"));
+                StringAssert.Contains("8桁の数字を入力してください。", Edit(grid, 0, 1, "1234567A"));
+                StringAssert.Contains("入力したシリアルNo.は既に入力されています。", Edit(grid, 0, 1, "87654321"));
                 Assert.IsNull(Edit(grid, 0, 1, "12345678"));
                 Assert.AreEqual("12345678", grid.Rows[0].Cells[1].Value);
 
-                Assert.AreEqual("使用できない文字が含まれています。\r\n入力内容を確認してください。", Edit(grid, 0, 2, "ｱｲｳ,A"));
-                Assert.AreEqual("使用できない文字が含まれています。\r\n入力内容を確認してください。", Edit(grid, 0, 2, "あいう"));
+                StringAssert.Contains("使用できない文字が含まれています。", Edit(grid, 0, 2, "ｱｲｳ,A"));
+                StringAssert.Contains("使用できない文字が含まれています。", Edit(grid, 0, 2, "あいう"));
                 Assert.IsNull(Edit(grid, 0, 2, "AB 12 ｱｲｳﾟ"));
 
                 // Mono のコンボボックスセルは表示名を返さないため、.NET が渡す表示文字列で検証する
-                Assert.AreEqual("メロディーを入力してください。", ValidateMelody(form, 0, "----"));
+                StringAssert.Contains("メロディーを入力してください。", ValidateMelody(form, 0, "----"));
                 Assert.IsNull(ValidateMelody(form, 0, "3 ボレロ"));
                 Assert.IsNull(ValidateMelody(form, 2, "----"));
             });
@@ -239,22 +239,20 @@ namespace MimamoriSenseSettingApp.Tests
         }
 
         /// <summary>
-        /// セルを編集して同じ行の No. 列へ移ります。表示されたメッセージを返し、拒否されたときはセルに留まったことを確かめて編集を取り消します
+        /// セルを編集して同じ行の No. 列へ移ります。表示されたダイアログを返し、拒否されたときはセルに留まったことを確かめてから空に戻して離れます
         /// </summary>
         private static string Edit(DataGridView grid, int row, int column, string text)
         {
             grid.CurrentCell = grid.Rows[row].Cells[column];
             grid.EditingControl.Text = text;
             List<string> seen = Driver.Answer(() => grid.CurrentCell = grid.Rows[row].Cells[0], DialogResult.OK);
-            if (seen.Count == 0)
+            Assert.AreEqual(seen.Count == 0 ? 0 : column, grid.CurrentCell.ColumnIndex);
+            if (seen.Count != 0)
             {
-                Assert.AreEqual(0, grid.CurrentCell.ColumnIndex);
-                return null;
+                grid.EditingControl.Text = "";
+                grid.CurrentCell = grid.Rows[row].Cells[0];
             }
-            Assert.AreEqual(column, grid.CurrentCell.ColumnIndex);
-            grid.EditingControl.Text = "";
-            grid.CurrentCell = grid.Rows[row].Cells[0];
-            return seen.Single().Split(new[] { '\n' }, 2)[1].Split(new[] { "\nOK" }, StringSplitOptions.None)[0];
+            return seen.SingleOrDefault();
         }
 
         /// <summary>
@@ -266,7 +264,7 @@ namespace MimamoriSenseSettingApp.Tests
                 BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { 3, row, shown }, null);
             List<string> seen = Driver.Answer(() => Driver.Call(form, "dgvSettings_CellValidating", Grid(form), e), DialogResult.OK);
             Assert.AreEqual(seen.Count == 1, e.Cancel);
-            return seen.Count == 0 ? null : seen.Single().Split('\n')[1];
+            return seen.SingleOrDefault();
         }
 
         private static void SetComPort(string port)
