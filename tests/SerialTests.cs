@@ -104,7 +104,7 @@ namespace MimamoriSenseSettingApp.Tests
                     AssertEnabled(form);
 
                     box.Text = dir + "/app";
-                    Read(form);
+                    Driver.Answer(() => FormMainTests.Click(form, "btnRead"), DialogResult.OK);
                     CollectionAssert.Contains(FormMainTests.ListBox(form).Items, "通信がタイムアウトしました。");
                     AssertEnabled(form);
                 });
@@ -131,11 +131,7 @@ namespace MimamoriSenseSettingApp.Tests
 
         private static void Read(FormMain form)
         {
-            ComboBox box = (ComboBox)Driver.Field(form, "portSelectBox");
-            if (box.Text == "")
-            {
-                box.Text = Port();
-            }
+            ((ComboBox)Driver.Field(form, "portSelectBox")).Text = Port();
             Driver.Answer(() => FormMainTests.Click(form, "btnRead"), DialogResult.OK);
         }
 
