@@ -156,7 +156,8 @@ namespace MimamoriSenseSettingApp
         {
             if (serialPort1.IsOpen) //ポートを開いているか？
             {
-                serialPort1.Close();
+                // 読み取りスレッドも終わらせてからポートを閉じる
+                SerialClose();
             }
         }
 

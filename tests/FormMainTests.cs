@@ -198,19 +198,24 @@ namespace MimamoriSenseSettingApp.Tests
         }
 
         [Test, Timeout(30000)]
-        public void Exit_ClosesThePortAndTheWindow()
+        public void ExitOrWindowClose_EndsTheReadThreadAndClosesThePortAndTheWindow()
         {
-            Driver.Run(form =>
+            Action<FormMain>[] closes = { form => Click(form, "終了ToolStripMenuItem"), form => form.Close() };
+            foreach (Action<FormMain> close in closes)
             {
-                SerialPort port = (SerialPort)Driver.Field(form, "serialPort1");
-                ((ComboBox)Driver.Field(form, "portSelectBox")).Text = Environment.GetEnvironmentVariable("RECEIVER_PORT");
-                Assert.AreEqual(0, Driver.Call(form, "SerialConnect"));
-                Assert.IsTrue(port.IsOpen);
+                Driver.Run(form =>
+                {
+                    SerialPort port = (SerialPort)Driver.Field(form, "serialPort1");
+                    ((ComboBox)Driver.Field(form, "portSelectBox")).Text = Environment.GetEnvironmentVariable("RECEIVER_PORT");
+                    Assert.AreEqual(0, Driver.Call(form, "SerialConnect"));
+                    Assert.IsTrue(port.IsOpen);
 
-                Click(form, "終了ToolStripMenuItem");
-                Assert.IsFalse(port.IsOpen);
-                Assert.IsTrue(form.IsDisposed || !form.Visible);
-            });
+                    close(form);
+                    Assert.IsFalse(port.IsOpen);
+                    Assert.IsTrue(((Thread)typeof(FormMain).GetField("serialReadThread", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Join(5000));
+                    Assert.IsTrue(form.IsDisposed || !form.Visible);
+                });
+            }
         }
 
         [Test, Timeout(30000)]
