@@ -371,35 +371,46 @@ namespace MimamoriSenseSettingApp
                 using (StreamReader sr = new StreamReader(openFileDialog1.FileName, enc))
                 {
                     int writeCount = 0;
+                    // 読込んだ内容はファイルの最後まで正しい場合にだけ setData へ移す
+                    string[,] readData = new string[80, 3];
                     while (sr.Peek() >= 0)
                     {
                         String[] writeData = sr.ReadLine().Split(',');
+                        int melody;
 
-                        // Lines of up to four comma-separated fields are accepted. Only the first
-                        // three are stored, and no value is checked.
-                        if (writeData.Length > 4)
+                        // Lines of three or four comma-separated fields whose third field is an
+                        // integer are accepted. Only the first three are stored, and no other
+                        // value is checked.
+                        if (writeData.Length < 3 || writeData.Length > 4 || !int.TryParse(writeData[2], out melody))
                         {
                             SetListBoxLine("ファイルの形式が正しくありません。");
                             return;
                         }
 
                         // More than 80 lines is rejected. On either rejection the return skips
-                        // ArrayToDgv, so the grid keeps its old values while setData already holds
-                        // the lines read so far.
+                        // ArrayToDgv and leaves setData as it was, so the grid and setData keep
+                        // their old values.
                         if (writeCount >= 80)
                         {
                             SetListBoxLine("ファイルの形式が正しくありません。");
                             return;
                         }
 
-                        //値の中身チェックはせず ファイル選択 ⇒ DgvSettingに値をセット
-                        setData[writeCount, 0] = writeData[0];
-                        setData[writeCount, 1] = writeData[1];
-                        setData[writeCount, 2] = writeData[2];
-                        // Rows from writeCount to 79 keep what setData held before the load, and
-                        // ArrayToDgv parses their melody entries as well.
+                        //メロディ番号以外は値の中身チェックはせず ファイル選択 ⇒ DgvSettingに値をセット
+                        readData[writeCount, 0] = writeData[0];
+                        readData[writeCount, 1] = writeData[1];
+                        readData[writeCount, 2] = writeData[2];
                         writeCount = writeCount + 1;
                     }
+
+                    // ファイルにない行はメロディ（設定なし）の空行とする
+                    for (; writeCount < 80; writeCount++)
+                    {
+                        readData[writeCount, 0] = "";
+                        readData[writeCount, 1] = "";
+                        readData[writeCount, 2] = "-1";
+                    }
+                    setData = readData;
                 }
 
                 //Array内容をDgvへコピー

@@ -165,7 +165,7 @@ namespace MimamoriSenseSettingApp.Tests
                 Driver.Answer(() => Click(form, "送信機の設定内容をファイルに保存するToolStripMenuItem"), DialogResult.OK, path);
                 CollectionAssert.AreEqual(Encoding.GetEncoding(932).GetBytes("12345678,ｱｲｳ,3\r\n23456789,,0\r\n"), File.ReadAllBytes(path));
 
-                Driver.Call(form, "DgvInit");
+                SetRow(form, 0, "99999999", "X", 9);
                 Driver.Answer(() => Click(form, "送信機の設定内容をファイルから読込むToolStripMenuItem"), path);
                 DataGridView grid = Grid(form);
                 CollectionAssert.AreEqual(new object[] { "12345678", "ｱｲｳ", 3 }, Row(grid, 0).Skip(1).Take(3));
@@ -177,24 +177,30 @@ namespace MimamoriSenseSettingApp.Tests
         }
 
         [Test, Timeout(60000)]
-        public void Load_RefusesMoreThanFourFieldsOrMoreThanEightyLines()
+        public void Load_RefusesWrongFieldCountsMelodiesOrMoreThanEightyLinesAndKeepsTheOldSettings()
         {
-            string fields = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
-            string lines = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
-            File.WriteAllText(fields, "12345678,A,1,x,y\r\n");
-            File.WriteAllText(lines, String.Concat(Enumerable.Range(10000000, 81).Select(id => id + ",A,1\r\n")));
+            string[] contents =
+            {
+                "12345678,A,1,x,y\r\n",
+                "12345678,A,1\r\n\r\n23456789,B,2\r\n",
+                "12345678,A,\r\n",
+                String.Concat(Enumerable.Range(10000000, 81).Select(id => id + ",A,1\r\n")),
+            };
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
             Driver.Run(form =>
             {
                 SetRow(form, 0, "11111111", "OLD", 2);
-                foreach (string path in new[] { fields, lines })
+                foreach (string content in contents)
                 {
+                    File.WriteAllText(path, content);
+                    ListBox(form).Items.Clear();
                     Driver.Answer(() => Click(form, "送信機の設定内容をファイルから読込むToolStripMenuItem"), path);
                     CollectionAssert.Contains(ListBox(form).Items, "ファイルの形式が正しくありません。");
                     Assert.AreEqual("11111111", Grid(form).Rows[0].Cells[1].Value);
+                    Assert.AreEqual("", SetData(form)[0, 0]);
                 }
             });
-            File.Delete(fields);
-            File.Delete(lines);
+            File.Delete(path);
         }
 
         [Test, Timeout(30000)]
