@@ -473,8 +473,7 @@ namespace MimamoriSenseSettingApp
             try
             {
                 //COMポート接続
-                int serial_ret = SerialConnect();
-                if (serial_ret != 0)
+                if (SerialConnect() != 0)
                 {
                     SetListBoxLine("COMポートに接続できませんでした。");
                     return;
@@ -483,8 +482,7 @@ namespace MimamoriSenseSettingApp
                 SetListBoxLine("設定内容の初期化中です。");
 
                 UpdateProgressBar();
-                String sndData = ":IDD --------";
-                if (SerialWrite(sndData) != 0)
+                if (SerialWrite(":IDD --------") != 0)
                 {
                     SetListBoxLine("通信がタイムアウトしました");
                     return;
@@ -624,8 +622,7 @@ namespace MimamoriSenseSettingApp
             try
             {
                 //COMポート接続
-                int serial_ret = SerialConnect();
-                if (serial_ret != 0)
+                if (SerialConnect() != 0)
                 {
                     SetListBoxLine("COMポートに接続できませんでした。");
                     return;
@@ -655,22 +652,20 @@ namespace MimamoriSenseSettingApp
                     {
                         // Rows with an empty ID or melody "-1" are not sent. The progress bar
                         // still advances for them, so it reaches its maximum after all 80 rows.
-                        String str1 = setData[i, 0];
-                        String str2 = setData[i, 1];
-                        String str3 = setData[i, 2];
+                        String displayName = setData[i, 1];
 
                         //見守りSENSEαの仕様に合わせて表示名を12桁にする
-                        while (str2.Length < 12)
+                        while (displayName.Length < 12)
                         {
                             // IsNameCorrect limits names to half-width characters, which are one
                             // byte each in Shift-JIS, so 12 characters are also 12 bytes on the
                             // wire. A name longer than 12 is not cut.
-                            str2 += " ";
+                            displayName += " ";
                         }
 
                         // Example: ID 12345678, name "ABC" and melody 3 give "12345678,ABC
                         // ,3", with the name padded by nine spaces.
-                        String sndData = str1 + "," + str2 + "," + str3;
+                        String sndData = setData[i, 0] + "," + displayName + "," + setData[i, 2];
                         if (SerialWrite(":IDS " + sndData) != 0)
                         {
                             SetListBoxLine("通信がタイムアウトしました。");
@@ -762,8 +757,7 @@ namespace MimamoriSenseSettingApp
             try
             {
                 //COMポート接続
-                int serial_ret = SerialConnect();
-                if (serial_ret != 0)
+                if (SerialConnect() != 0)
                 {
                     SetListBoxLine("COMポートに接続できませんでした。");
                     return;
@@ -772,8 +766,7 @@ namespace MimamoriSenseSettingApp
                 SetListBoxLine("設定内容の読出し中です。");
 
                 UpdateProgressBar();
-                String sndData = ":IDR";
-                if (SerialWrite(sndData) != 0)
+                if (SerialWrite(":IDR") != 0)
                 {
                     SetListBoxLine("通信がタイムアウトしました。");
                     return;
@@ -812,27 +805,21 @@ namespace MimamoriSenseSettingApp
 
                         recvRow = n / 3;   //行
                         recvCol = n % 3;   //列
-                        String count_buff;
-                        String count_buff2;
 
                         switch (recvCol)
                         {
                             case 0:
-                                count_buff = rcvArray[n];
-                                setData[recvRow, recvCol] = count_buff; //serial
+                                setData[recvRow, recvCol] = rcvArray[n]; //serial
                                 break;
 
                             case 1:
-                                count_buff2 = rcvArray[n];
                                 // Removes the space padding to 12 characters that is added when
                                 // writing.
-                                count_buff2 = count_buff2.TrimEnd(' ');
-                                setData[recvRow, recvCol] = count_buff2; //表示名 → 後ろの空白を削除
+                                setData[recvRow, recvCol] = rcvArray[n].TrimEnd(' '); //表示名 → 後ろの空白を削除
                                 break;
 
                             case 2:
-                                String count_buff3 = rcvArray[n];
-                                setData[recvRow, recvCol] = count_buff3; //メロディ
+                                setData[recvRow, recvCol] = rcvArray[n]; //メロディ
                                 break;
                         }
                     }
