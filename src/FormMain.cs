@@ -1166,9 +1166,9 @@ namespace MimamoriSenseSettingApp
                 // シリアルNo
                 case 1:
                     //入力値に半角数字以外が含まれているなら
-                    string num1 = e.FormattedValue.ToString();
+                    string serialNo = e.FormattedValue.ToString();
                     // Setting e.Cancel keeps focus in the cell until the value passes.
-                    if (IsSerialCorrect(num1) == false)
+                    if (IsSerialCorrect(serialNo) == false)
                     {
                         MessageBox.Show("8桁の数字を入力してください。", "シリアルNo.入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         e.Cancel = true;
@@ -1176,7 +1176,7 @@ namespace MimamoriSenseSettingApp
                     }
 
                     //シリアル番号に重複がないかチェック
-                    if (CheckSerialDup(num1, e.RowIndex) != 0)
+                    if (CheckSerialDup(serialNo, e.RowIndex) != 0)
                     {
                         MessageBox.Show("入力したシリアルNo.は既に入力されています。", "シリアルNo.入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         e.Cancel = true;
