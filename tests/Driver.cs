@@ -12,7 +12,7 @@ namespace MimamoriSenseSettingApp.Tests
     /// </summary>
     static class Driver
     {
-        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
         /// <summary>
         /// FormMain を表示して test を実行し、閉じてから起動時に取得したミューテックスを解放します

@@ -218,7 +218,7 @@ namespace MimamoriSenseSettingApp.Tests
 
                     close(form);
                     Assert.IsFalse(port.IsOpen);
-                    Assert.IsTrue(((Thread)typeof(FormMain).GetField("serialReadThread", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Join(5000));
+                    Assert.IsTrue(((Thread)Driver.Field(form, "serialReadThread")).Join(5000));
                     Assert.IsTrue(form.IsDisposed || !form.Visible);
                 });
             }
